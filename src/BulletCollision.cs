@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class BulletCollision : MonoBehaviour {
+	public static Collision BulletCollidedWith;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	
+	void OnCollisionEnter(Collision col)
+	{
+		
+		// Only a collider named exactly Player takes damage; any collision destroys the bullet.
+		if(col.collider.name == "Player"){
+		col.gameObject.GetComponent<player_button_controls>().health();
+		
+		}
+		
+		Destroy(this.gameObject);
+		
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Enemy_Left_Collision : MonoBehaviour {
+	/// <summary>
+	/// Static, shared by every instance, and set on any trigger entry. It is never reset here.
+	/// </summary>
+	public static bool left_flag=false;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+void OnTriggerEnter(Collider collide) 
+	{
+		left_flag=true;
+		print("Left");
+		
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class Level3_complete : MonoBehaviour {
+	
+	public GameObject NextMenu;
+	public static int kills=0;
+	float native_width =  1280f;
+	float native_height = 800f;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnTriggerEnter(){
+		
+		if (kills == 16) {
+			PlayerPrefs.SetInt ("level4", 4);
+			NextMenu.SetActive (true);
+			AdmobAdds.Load_Interstitial();
+			
+		}
+	}
+}

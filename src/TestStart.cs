@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class TestStart : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		Application.LoadLevel(1);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}	
+}
