@@ -1,0 +1,11 @@
+namespace Lanvinia
+{
+public enum RootMotionExtractionType
+{
+}
+
+public enum RootMotionRotExtractionType
+{
+	Y
+}
+}
