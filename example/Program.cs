@@ -39,6 +39,7 @@ public static class Scenes
 		m.pb_pos = new Rect(540, 300, 200, 100);
 		m.rs_pos = new Rect(540, 420, 200, 100);
 		m.sb_pos = new Rect(540, 540, 250, 100);
+		m.sbo_pos = new Rect(540, 540, 0, 0);
 		m.mgb_pos = new Rect(540, 660, 200, 100);
 		Obj("Ads").AddComponent<StartAdds>();
 	}

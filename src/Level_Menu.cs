@@ -51,11 +51,11 @@ public class Level_Menu : MonoBehaviour {
 		GUI.Box (p2_pos, "" , point2);
 		GUI.Box (p3_pos, "" , point3);
 
-		if (PlayerPrefs.GetInt ("") == 2) {
+		if (PlayerPrefs.GetInt ("level2") == 2) {
 						b2_pos.width=250;
 			level2 = "LEVEL 2";
 				}
-		if (PlayerPrefs.GetInt ("") == 3) {
+		if (PlayerPrefs.GetInt ("level3") == 3) {
 			b3_pos.width=250;
 			level3 = "LEVEL 3";
 		}
