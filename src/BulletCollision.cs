@@ -15,6 +15,8 @@ public class BulletCollision : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision col)
 	{
+		BulletCollidedWith = col;
+		col.gameObject.SendMessage("Playerhit", SendMessageOptions.DontRequireReceiver);
 		
 		// Only a collider named exactly Player takes damage; any collision destroys the bullet.
 		if(col.collider.name == "Player"){
