@@ -82,11 +82,11 @@ public static class Scenes
 		GameObject enemy = Obj("Enemy", parent);
 		enemy.tag = "Enemy";
 		enemy.transform.position = at;
-		enemy.AddComponent<BoxCollider>().size = new Vector3(1, 2, 1);
+		enemy.AddComponent<BoxCollider>().size = new Vector3(1, 1.6f, 1);
 		enemy.AddComponent<AudioSource>();
 		enemy.AddComponent<Animation>();
 		GameObject marine = Obj("marine", enemy);
-		marine.transform.localPosition = new Vector3(0, 0.8f, 0);
+		marine.transform.localPosition = new Vector3(0, 0.9f, 0);
 		EnemyLife life = enemy.AddComponent<EnemyLife>();
 		life.head = marine.AddComponent<SphereCollider>();
 		life.head.radius = 0.2f;

@@ -47,6 +47,7 @@ public class StrategicEnemy : MonoBehaviour {
 					IndexOfPresentCover = check;
 		}
 				else if(NearDistance>Distance){
+					NearDistance = Distance;
 					destination = cover[arrayindex].transform;
 					IndexOfPresentCover = check;
 			}
