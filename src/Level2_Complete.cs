@@ -14,6 +14,7 @@ public class Level2_Complete : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+		kills = GameObject.Find("ColliderArea4").GetComponent<Level1_complete>().kills;
 		print (kills);
 	}
 

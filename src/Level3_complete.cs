@@ -13,7 +13,7 @@ public class Level3_complete : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		kills = GameObject.Find("ColliderArea4").GetComponent<Level1_complete>().kills;
 	}
 	
 	void OnTriggerEnter(){
