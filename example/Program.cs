@@ -96,8 +96,8 @@ public static class Scenes
 		ai.Gun.transform.localPosition = new Vector3(0, 0, 1);
 		ai.Bullet = bullet;
 		ai.Muzzle = Obj("Muzzle", null, false);
-		ai.runtime = 3;
-		ai.standTime = 2;
+		ai.runtime = 2;
+		ai.standTime = 1;
 		return enemy;
 	}
 

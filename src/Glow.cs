@@ -11,7 +11,7 @@ public class Glow : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		glow = gameObject.GetComponent("Halo") as Light;
+		glow = gameObject.GetComponent<Light>();
 		if(maxlight==true)
 		{
 			glow.color=Color.red;

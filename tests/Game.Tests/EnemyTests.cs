@@ -19,14 +19,6 @@ public class EnemyTests : HostTest
 		Host.Step(0.02f);
 	}
 
-	static AggressiveEnemy Aggressive(GameObject enemy)
-	{
-		AggressiveEnemy ai = enemy.GetComponent<AggressiveEnemy>();
-		ai.runtime = 2;
-		ai.standTime = 1;
-		return ai;
-	}
-
 	[Fact]
 	public void BodyHitsShrinkTheBarAndTheThirdKills()
 	{
@@ -94,7 +86,6 @@ public class EnemyTests : HostTest
 	{
 		GameObject player = Player(new Vector3(0, 0, -20));
 		GameObject enemy = Scenes.Enemy(Vector3.zero);
-		Aggressive(enemy);
 		Host.Step(0.02f);
 		GameObject bullet = GameObject.Find("EnemyBullet(Clone)");
 		Assert.Equal(-1f, enemy.transform.forward.z, 3);
@@ -120,7 +111,6 @@ public class EnemyTests : HostTest
 	{
 		Player(new Vector3(0, 0, -5));
 		GameObject near = Scenes.Enemy(Vector3.zero);
-		Aggressive(near);
 		Host.Run(0.1f);
 		Assert.True(near.animation.IsPlaying("Fire_standing"));
 		Assert.Equal(2.5f, near.animation["Fire_standing"].speed);
@@ -129,7 +119,6 @@ public class EnemyTests : HostTest
 		Enemy_Front_Collision.front_flag = true;
 		Player(new Vector3(0, 0, -20));
 		GameObject blocked = Scenes.Enemy(Vector3.zero);
-		Aggressive(blocked);
 		Host.Run(2.1f);
 		Host.Run(5);
 		Assert.True(blocked.animation.IsPlaying("Fire_standing"));

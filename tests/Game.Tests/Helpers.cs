@@ -26,22 +26,13 @@ public abstract class HostTest
 		Host.Step(0.02f);
 	}
 
-	/// <summary>A plain enemy that EnemyLife can kill, counted on ColliderArea4.</summary>
+	/// <summary>An enemy standing still that EnemyLife can kill, counted on ColliderArea4.</summary>
 	protected static EnemyLife Target(Vector3 at)
 	{
 		if (GameObject.Find("ColliderArea4") == null) Obj("ColliderArea4").AddComponent<Level1_complete>();
-		GameObject enemy = Obj("Enemy");
-		enemy.tag = "Enemy";
-		enemy.transform.position = at;
-		enemy.AddComponent<BoxCollider>().size = new Vector3(1, 1.6f, 1);
-		enemy.AddComponent<Animation>();
-		GameObject marine = Obj("marine", enemy);
-		marine.transform.localPosition = new Vector3(0, 0.9f, 0);
-		EnemyLife life = enemy.AddComponent<EnemyLife>();
-		life.head = marine.AddComponent<SphereCollider>();
-		life.head.radius = 0.2f;
-		life.LifeBar = Obj("LifeBar", enemy);
-		return life;
+		GameObject enemy = Scenes.Enemy(at);
+		enemy.GetComponent<AggressiveEnemy>().enabled = false;
+		return enemy.GetComponent<EnemyLife>();
 	}
 
 	protected static int Kills() { return GameObject.Find("ColliderArea4").GetComponent<Level1_complete>().kills; }
