@@ -32,14 +32,12 @@ namespace UnityEngine
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static void Box(Rect position, string text, GUIStyle style) { }
-		public static void Box(Rect position, string text) { }
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			if (Host.click == null || Host.clickTaken || !position.Contains(matrix.inverse.MultiplyPoint(Host.click.Value))) return false;
 			Host.clickTaken = true;
 			return true;
 		}
-		public static bool Button(Rect position, string text) { return Button(position, text, null); }
 	}
 
 	public static class Application
