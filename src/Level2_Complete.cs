@@ -14,12 +14,12 @@ public class Level2_Complete : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		kills = GameObject.Find("ColliderArea4").GetComponent<Level1_complete>().kills;
 		print (kills);
 	}
 
 	void OnTriggerEnter(){
 
+		kills = GameObject.Find("ColliderArea4").GetComponent<Level1_complete>().kills;
 		if (kills == 12) {
 						PlayerPrefs.SetInt ("level3", 3);
 						NextMenu.SetActive (true);

@@ -13,11 +13,12 @@ public class Level3_complete : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		kills = GameObject.Find("ColliderArea4").GetComponent<Level1_complete>().kills;
+		
 	}
 	
 	void OnTriggerEnter(){
 		
+		kills = GameObject.Find("ColliderArea4").GetComponent<Level1_complete>().kills;
 		if (kills == 16) {
 			PlayerPrefs.SetInt ("level4", 4);
 			NextMenu.SetActive (true);
