@@ -57,7 +57,7 @@ private float Distance, NearDistance;
 			{
 			animation.Play("Run");
 			transform.LookAt(destination);
-			EnemyLife.AIpath.SetDestination(destination.position);
+			GetComponent<EnemyLife>().AIpath.SetDestination(destination.position);
 			print(destination.gameObject.name);
 			
 				if(transform.position.x == destination.transform.position.x)

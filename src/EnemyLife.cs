@@ -9,10 +9,9 @@ public class EnemyLife : MonoBehaviour
 {
 	public GameObject LifeBar;
 	/// <summary>
-	/// Static, so every enemy's Start overwrites it; it ends up holding the agent of whichever
-	/// enemy started last.
+	/// This enemy's own agent, which DefensiveEnemy and StrategicEnemy steer.
 	/// </summary>
-	public static  UnityEngine.NavMeshAgent AIpath;
+	public UnityEngine.NavMeshAgent AIpath;
 	public SphereCollider head;
 	public GameObject Kills;
 	

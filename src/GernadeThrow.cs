@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The blast, enabled when the grenade goes off: every enemy within radius is killed and the
-/// grenade is removed.
+/// The blast, enabled when the grenade goes off: every enemy within radius that still has its
+/// collider (one already dying has lost it) is killed and the grenade is removed.
 /// </summary>
 public class GernadeThrow : MonoBehaviour {
 
@@ -12,7 +12,7 @@ public class GernadeThrow : MonoBehaviour {
 	void Start () {
 		foreach(GameObject Enemy in GameObject.FindGameObjectsWithTag("Enemy"))
 		{
-			if(Vector3.Distance(Enemy.transform.position,transform.position) <= radius)
+			if(Enemy.collider != null && Vector3.Distance(Enemy.transform.position,transform.position) <= radius)
 				Enemy.GetComponent<EnemyLife>().DestroyEnemy();
 		}
 		Destroy(gameObject);

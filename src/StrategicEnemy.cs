@@ -35,6 +35,7 @@ public class StrategicEnemy : MonoBehaviour {
 			cover = new GameObject[3];
 		}
 		print ("outofloop");
+		NearDistance = float.MaxValue;
 		for(check=0;check<=checkTimes;check++){
 		if(check != IndexOfPresentCoverCheck){
 		print (check);
@@ -66,7 +67,7 @@ public class StrategicEnemy : MonoBehaviour {
 			if(firsttime == true){
 			animation.Play ("Run");
 			transform.LookAt(destination);
-			EnemyLife.AIpath.SetDestination(destination.position);
+			GetComponent<EnemyLife>().AIpath.SetDestination(destination.position);
 			if(transform.position.x == destination.transform.position.x){
 				if(transform.position.x == destination.transform.position.x){
 					firsttime = false;

@@ -67,11 +67,6 @@ namespace UnityEngine
 			foreach (Component c in components) if (c is T t) return t;
 			return default(T);
 		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components) if (c.GetType().Name == type) return c;
-			return null;
-		}
 
 		public T AddComponent<T>() where T : Component, new()
 		{

@@ -143,7 +143,7 @@ public class EnemyTests : HostTest
 
 	static float RunUntilPlaying(Animation clips, string clip)
 	{
-		while (!clips.IsPlaying(clip)) Host.Step(0.02f);
+		while (!clips.IsPlaying(clip) && Time.time < 30) Host.Step(0.02f);
 		return Time.time;
 	}
 
@@ -152,15 +152,16 @@ public class EnemyTests : HostTest
 	{
 		GameObject player = Player(new Vector3(0, 0, -30));
 		GameObject[] points = Points(new Vector3(5, 0, 0), new Vector3(0, 0, 4), new Vector3(-6, 0, 0));
-		GameObject enemy = CoverEnemy();
-		DefensiveEnemy ai = enemy.AddComponent<DefensiveEnemy>();
-		ai.Player = player;
+		GameObject enemy = CoverEnemy(), other = CoverEnemy();
+		other.transform.position = new Vector3(-6, 0, 3);
+		enemy.AddComponent<DefensiveEnemy>().Player = other.AddComponent<DefensiveEnemy>().Player = player;
 		Host.Step(0.02f);
 		Assert.False(enemy.GetComponent<Enemy_Main_AI>().enabled);
 		Assert.True(enemy.animation.IsPlaying("Run"));
 		RunUntilPlaying(enemy.animation, "Fire_standing");
 		Assert.True(Vector3.Distance(enemy.transform.position, points[1].transform.position) <= 0.5f);
 		Assert.Equal(-1f, enemy.transform.forward.z, 2);
+		Assert.Equal(points[2].transform.position, other.transform.position);
 		string[] cycle = { "From_standing_to_squat", "LookingAround_Squat", "From_squat_to_standing", "Fire_standing" };
 		float[] waits = { 5, 1, 3, 0.95f };
 		for (int i = 0; i < cycle.Length; i++)
@@ -227,18 +228,18 @@ public class EnemyTests : HostTest
 	public void StrategicEnemyTakesTheNearestCoverAndMovesOnAfterItsThirdFire()
 	{
 		GameObject player = Player(new Vector3(0, 0, -30));
-		GameObject[] points = Points(new Vector3(10, 0, 0), new Vector3(3, 0, 0), new Vector3(0, 0, -6));
+		GameObject[] points = Points(new Vector3(3, 0, 0), new Vector3(10, 0, 0), new Vector3(0, 0, -6));
 		GameObject enemy = CoverEnemy();
 		enemy.AddComponent<StrategicEnemy>().Player = player;
 		Host.Run(1);
-		Assert.True(Vector3.Distance(enemy.transform.position, points[1].transform.position) <= 0.5f);
+		Assert.True(Vector3.Distance(enemy.transform.position, points[0].transform.position) <= 0.5f);
 		Assert.True(enemy.animation.IsPlaying("Fire_standing"));
 		Host.Run(19);
-		Assert.Equal("point1", points[1].name);
+		Assert.Equal("point0", points[0].name);
 		Host.Run(1);
-		Assert.Equal("taken", points[1].name);
+		Assert.Equal("taken", points[0].name);
 		Host.Run(4.5f);
-		Assert.True(Vector3.Distance(enemy.transform.position, points[1].transform.position) <= 0.5f);
+		Assert.True(Vector3.Distance(enemy.transform.position, points[0].transform.position) <= 0.5f);
 		Host.Run(3);
 		Assert.True(Vector3.Distance(enemy.transform.position, points[2].transform.position) <= 0.5f);
 		Assert.Empty(Host.Errors);

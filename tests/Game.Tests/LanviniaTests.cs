@@ -93,7 +93,7 @@ public class LanviniaTests : HostTest
 		player_button_controls hud = player.GetComponent<player_button_controls>();
 		hud.gernade = gernade;
 		hud.gernade_pos = pos;
-		EnemyLife near = Target(new Vector3(0, 0, 78)), far = Target(new Vector3(0, 0, 90));
+		EnemyLife near = Target(new Vector3(0, 0, 78)), far = Target(new Vector3(0, 0, 90)), dying = Target(new Vector3(2, 0, 78));
 		Gernade_Throwing button = Obj("GernadeButton").AddComponent<Gernade_Throwing>();
 		button.player = player;
 		Host.Step(0.02f);
@@ -101,10 +101,13 @@ public class LanviniaTests : HostTest
 		Host.Step(0.02f);
 		GameObject flying = GameObject.Find("Gernade(Clone)");
 		Assert.Equal(25f, flying.rigidbody.velocity.z, 3);
-		Host.Run(2.9f);
-		Assert.Equal(0, Kills());
-		Host.Run(0.2f);
+		Host.Run(1.5f);
+		Obj("Shot").transform.position = new Vector3(2, 1, 70);
+		GameObject.Find("Shot").AddComponent<vp_HitscanBullet>();
+		Host.Run(1.4f);
 		Assert.Equal(1, Kills());
+		Host.Run(0.2f);
+		Assert.Equal(2, Kills());
 		Assert.True(near.animation.IsPlaying("Daying_on_back"));
 		Assert.NotNull(far.GetComponent<Collider>());
 		Assert.True(GameObject.Find("Gernade(Clone)") == null);

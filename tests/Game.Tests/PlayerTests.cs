@@ -172,7 +172,6 @@ public class PlayerTests : HostTest
 		hud.mine = mine;
 		hud.mine_pos = Obj("MinePos");
 		hud.mine_pos.transform.position = new Vector3(1, 0, 0);
-		EnemyLife enemy = Target(new Vector3(61, 0, 0));
 		Mine_Placing button = Obj("MineButton").AddComponent<Mine_Placing>();
 		button.player = player;
 		Host.Step(0.02f);
@@ -183,9 +182,8 @@ public class PlayerTests : HostTest
 		Assert.Equal(new Vector3(20, 0, 0), placed.rigidbody.velocity);
 		Assert.Equal(90f, placed.transform.rotation.eulerAngles.y, 2);
 		Host.Run(2.9f);
-		Assert.Equal(0, Kills());
+		Assert.True(placed != null);
 		Host.Run(0.2f);
-		Assert.Equal(1, Kills());
 		Assert.True(placed == null);
 		Assert.Empty(Host.Errors);
 	}

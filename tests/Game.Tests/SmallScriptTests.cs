@@ -32,7 +32,7 @@ public class SmallScriptTests : HostTest
 	{
 		BulletCS old = Obj("Old").AddComponent<BulletCS>(), renewed = Obj("Renewed").AddComponent<BulletCS>();
 		BulletCS hit = Obj("Hit").AddComponent<BulletCS>();
-		old.maxLifetime = renewed.maxLifetime = hit.maxLifetime = 1;
+		old.maxLifetime = renewed.maxLifetime = 1;
 		hit.gameObject.AddComponent<BoxCollider>().isTrigger = true;
 		hit.transform.position = new Vector3(0, 10, 0);
 		Host.Run(0.6f);

@@ -151,7 +151,7 @@ public class VehicleTests : HostTest
 	[Fact]
 	public void GroundUnitsDriveAndComeIntoPlay()
 	{
-		At("bodyforTank", 0, 100);
+		At("bodyforTank", 100, 0);
 		Tank tank = At("Tank", 0, 0).AddComponent<Tank>();
 		tank.Speed = 10; tank.destiny = At("d", 0, 30); tank.Turret = Obj("Turret"); tank.smoke = Obj("Smoke");
 		Truck truck = At("Truck", 50, 0).AddComponent<Truck>();
@@ -167,7 +167,7 @@ public class VehicleTests : HostTest
 		Assert.True(tank.Alert);
 		Host.Step(0.02f);
 		Assert.False(tank.smoke.activeSelf);
-		Assert.Equal(1f, tank.Turret.transform.forward.z, 2);
+		Assert.Equal(1f, tank.Turret.transform.forward.x, 2);
 		Assert.Equal(18f, Z("Tank"), 0);
 		Host.Run(1.2f);
 		Assert.Equal(30f, Z("Truck"), 0);
