@@ -12,12 +12,7 @@ public class EnemyTests : HostTest
 		return player;
 	}
 
-	static void Shoot(float height)
-	{
-		Obj("HitscanBullet").transform.position = new Vector3(0, height, 1);
-		GameObject.Find("HitscanBullet").AddComponent<vp_HitscanBullet>();
-		Host.Step(0.02f);
-	}
+	static void Shoot(float height) { Shoot(new Vector3(0, height, 1)); }
 
 	[Fact]
 	public void BodyHitsShrinkTheBarAndTheThirdKills()

@@ -35,5 +35,13 @@ public abstract class HostTest
 		return enemy.GetComponent<EnemyLife>();
 	}
 
+	/// <summary>Fires one hitscan bullet from the point along +z and runs that frame.</summary>
+	protected static void Shoot(Vector3 from)
+	{
+		Obj("Shot").transform.position = from;
+		GameObject.Find("Shot").AddComponent<vp_HitscanBullet>();
+		Host.Step(0.02f);
+	}
+
 	protected static int Kills() { return GameObject.Find("ColliderArea4").GetComponent<Level1_complete>().kills; }
 }

@@ -102,9 +102,8 @@ public class LanviniaTests : HostTest
 		GameObject flying = GameObject.Find("Gernade(Clone)");
 		Assert.Equal(25f, flying.rigidbody.velocity.z, 3);
 		Host.Run(1.5f);
-		Obj("Shot").transform.position = new Vector3(2, 1, 70);
-		GameObject.Find("Shot").AddComponent<vp_HitscanBullet>();
-		Host.Run(1.4f);
+		Shoot(new Vector3(2, 1, 70));
+		Host.Run(1.38f);
 		Assert.Equal(1, Kills());
 		Host.Run(0.2f);
 		Assert.Equal(2, Kills());

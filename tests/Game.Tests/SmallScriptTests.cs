@@ -66,10 +66,7 @@ public class SmallScriptTests : HostTest
 		TestDestroy target = Obj("Target").AddComponent<TestDestroy>();
 		target.gameObject.AddComponent<BoxCollider>().transform.position = new Vector3(0, 20, 5);
 		vp_HitscanBullet.Damage = 9;
-		GameObject shot = Obj("Shot");
-		shot.transform.position = new Vector3(0, 20, 0);
-		shot.AddComponent<vp_HitscanBullet>();
-		Host.Step(0.02f);
+		Shoot(new Vector3(0, 20, 0));
 		Assert.True(target == null);
 		Assert.Contains("9", Host.Logs);
 		Host.LoadScene = name => Obj("Loaded " + name);
