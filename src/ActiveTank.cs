@@ -213,6 +213,8 @@ public class ActiveTank : MonoBehaviour {
 	/// </summary>
 	public void DestroyTank()
 	{
+		if(TankLife<=0)
+			return;
 		TankLife--;
 		LifeBar.transform.localScale-=new Vector3(0.1f,0,0);
 		if(TankLife<=0)
@@ -249,10 +251,10 @@ public class ActiveTank : MonoBehaviour {
 	
 	IEnumerator GunManBack()
 	{
-		// Firing resumes only if the tank survived the 3 seconds.
+		// Bullets resume only if the tank survived the 3 seconds and is not firing missiles.
 		yield return new WaitForSeconds(3);
 		GunMan.SetActive(true);	
-		if(TankLife>0)
+		if(TankLife>0 && !Mflag)
 			Bflag=true;
 	}
 }

@@ -7,11 +7,10 @@ private GameObject[] Enemies,NoOfEnemies;
 	// Use this for initialization
 	void Start () {
 	NoOfEnemies = GameObject.FindGameObjectsWithTag("Enemy");
-	// One slot fewer than the tagged enemies; with none tagged, the size is negative and this
-	// throws.
-	Enemies = new GameObject[(NoOfEnemies.Length - 1)];
+	// One slot for each tagged enemy.
+	Enemies = new GameObject[NoOfEnemies.Length];
 
-	for (int i = 0; i < Enemies.Length; i++) {Enemies[i] = GameObject.FindGameObjectWithTag("Enemy");
+	for (int i = 0; i < Enemies.Length; i++) {Enemies[i] = NoOfEnemies[i];
 
 	}
 	}

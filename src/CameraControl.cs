@@ -98,8 +98,6 @@ IEnumerator SixthCam()
 	mercides2.SetActive(true);
 	
 	
-	cam6.SetActive(false);
-	
 	StartCoroutine(SeventhCam());
 }
 

@@ -11,9 +11,9 @@ public class Enemy_Main_AI : MonoBehaviour {
 	public GameObject Player;
 	public static bool hit;
 	/// <summary>
-	/// Static, so one alert stops the patrol cycle of every enemy using this script.
+	/// Set by this enemy's alert; the alert also stops every enemy's patrol through its AggressiveEnemy.
 	/// </summary>
-	public static  bool Alert=false;
+	public bool Alert=false;
 	bool change=true;
 	bool firsttime=true;
 	bool PlayerFired;
@@ -28,8 +28,8 @@ public class Enemy_Main_AI : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Moves forward at 1 unit per second every frame, including while standing, since change
-		// only blocks new coroutines.
+		// Moves forward at 1 unit per second while walking; change is false while standing.
+		if(change)
 		transform.Translate(Vector3.forward*Time.deltaTime);
 		
 	}

@@ -19,9 +19,9 @@ public class GernadeandMineControl : MonoBehaviour {
 	{
 		print("hi");
 		gernade.transform.rotation = cam.transform.rotation;
-		// Velocity is 20 units per second along world X. GernadeThrow on gernade1 is enabled three
-		// seconds later.
-		gernade.velocity = new Vector3(20,0,0);
+		// Velocity is 20 units per second along the camera's view. GernadeThrow on gernade1 is enabled
+		// three seconds later.
+		gernade.velocity = gernade.transform.forward * 20;
 		StartCoroutine(WaitFor());
 	}
 	

@@ -14,12 +14,14 @@ public class HealthBox : MonoBehaviour {
 	
 	}
 
-	void OnTriggerEnter(){
+	void OnTriggerEnter(Collider other){
 
+		if (other.gameObject == player) {
 		gameObject.GetComponent<AudioListener> ().enabled = true;
 		audio.PlayOneShot (sound);
 				player.GetComponent<player_button_controls> ().HealthValue = 250;
 				player.GetComponent<player_button_controls> ().healthbar_pos = 50;
 		Destroy (gameObject,0.4f);
+		}
 		}
 }

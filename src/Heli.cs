@@ -113,6 +113,8 @@ public class Heli : MonoBehaviour {
 
 	public void DestroyHeli(){
 
+		if (HeliLife <= 0)
+			return;
 		HeliLife--;
 		LifeBar.transform.localScale -= new Vector3 (0, 0, 0.2f);
 		if (HeliLife <= 0) {

@@ -137,6 +137,8 @@ public class Humvee : MonoBehaviour {
 
 	public void DestroyHumvee() {
 		
+		if (HumveeLife <= 0)
+			return;
 		HumveeLife--;
 		LifeBar.transform.localScale -= new Vector3 (10, 0, 0);
 		if (HumveeLife <= 0) {

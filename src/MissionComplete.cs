@@ -62,6 +62,8 @@ public class MissionComplete : MonoBehaviour {
 			Application.LoadLevelAsync (2);
 		}else if(Application.loadedLevelName == "Level2"){
 			Application.LoadLevelAsync (3);
+		}else if(Application.loadedLevelName == "Level3"){
+			Application.LoadLevelAsync (4);
 		}
 		gameObject.SetActive(false);
 	}

@@ -6,7 +6,7 @@ public class Patrol_fro_back : MonoBehaviour {
 	bool firsttime = true;
 	int check = 1;
 	Plane[] planes;
-	public static bool Alert = false;
+	public bool Alert = false;
 	public Camera EnemyEyes;
 	public GameObject Player;
 	public static bool hit;

@@ -97,9 +97,6 @@ namespace Lanvinia {
 			// figure out where we should be, if we are done transitioning
 			if(_current_transition != null && _current_transition.IsDone() == true) {
 				
-				// copy the desired state here, as a transition might change it
-				_desired_state = _current_state;
-				
 				// set the current state to the destination of the transition
 				_current_state = _current_transition.Destination;
 				

@@ -62,7 +62,7 @@ public class EnemyTests : HostTest
 		Enemy_Main_AI patrol = enemy.AddComponent<Enemy_Main_AI>();
 		Camera eyes = Obj("Eyes", enemy).AddComponent<Camera>();
 		enemy.GetComponent<AggressiveEnemy>().eyes = eyes;
-		Host.Run(4);
+		Host.Run(6);
 		Assert.Equal(4f, Z(enemy), 1);
 		foreach (float heading in new[] { 90f, 180f, 270f, 0f })
 		{
@@ -71,8 +71,12 @@ public class EnemyTests : HostTest
 		}
 		patrol.EnemyAlert();
 		Host.Step(0.02f);
-		Assert.True(Enemy_Main_AI.Alert && enemy.GetComponent<AggressiveEnemy>().enabled);
+		Assert.True(patrol.Alert && enemy.GetComponent<AggressiveEnemy>().enabled);
 		Assert.False(patrol.enabled || eyes.enabled);
+		GameObject next = Obj("Next");
+		next.AddComponent<Enemy_Main_AI>();
+		Host.Run(6);
+		Assert.Equal(4f, Z(next), 1);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -322,7 +326,14 @@ public class EnemyTests : HostTest
 		Assert.False(enemy.GetComponent<AggressiveEnemy>().enabled);
 		player.transform.position = new Vector3(0, 0, -10);
 		Host.Step(0.02f);
-		Assert.True(Patrol_fro_back.Alert && enemy.GetComponent<AggressiveEnemy>().enabled);
+		Assert.True(patrol.Alert && enemy.GetComponent<AggressiveEnemy>().enabled);
+		GameObject next = Scenes.Enemy(new Vector3(50, 0, 0));
+		next.GetComponent<AggressiveEnemy>().enabled = false;
+		patrol = next.AddComponent<Patrol_fro_back>();
+		patrol.Player = player;
+		patrol.EnemyEyes = Obj("Eyes", next).AddComponent<Camera>();
+		Host.Run(1);
+		Assert.Equal(1f, Z(next), 1);
 		Patrol_fro_back.hit = true;
 		Host.Step(0.02f);
 		Assert.True(enemy.GetComponent<DefensiveEnemy>().enabled);

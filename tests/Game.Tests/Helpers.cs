@@ -14,7 +14,7 @@ public abstract class HostTest
 		vp_HitscanBullet.Damage = 1;
 		Enemy_Front_Collision.front_flag = Enemy_Back_Collision.back_flag = false;
 		Enemy_Left_Collision.left_flag = Enemy_Right_Collision.right_flag = false;
-		Enemy_Main_AI.Alert = Patrol_fro_back.Alert = Patrol_fro_back.hit = false;
+		Patrol_fro_back.hit = false;
 	}
 
 	protected static GameObject Obj(string name, GameObject parent = null, bool active = true) { return Scenes.Obj(name, parent, active); }

@@ -43,6 +43,10 @@ public class LanviniaTests : HostTest
 		Assert.Empty(Host.Errors);
 		Assert.False(layer.ChangeState("Run"));
 		Assert.Single(Host.Errors);
+		clips["Idle"].wrapMode = WrapMode.Once;
+		layer.ChangeState("Idle");
+		for (int i = 0; i < 6; i++) Frame(layer);
+		Assert.Equal("Idle", layer.GetCurrentState().name);
 	}
 
 	[Fact]

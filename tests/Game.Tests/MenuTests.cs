@@ -210,7 +210,7 @@ public class MenuTests : HostTest
 	public void MissionCompleteNextLoadsTheNextLevel()
 	{
 		InLevel("Level1");
-		foreach (string next in new[] { "Level2", "Level3" })
+		foreach (string next in new[] { "Level2", "Level3", "Level4" })
 		{
 			MissionComplete complete = Screen<MissionComplete>();
 			complete.Controls = Obj("Controls");
@@ -259,9 +259,9 @@ public class MenuTests : HostTest
 		At(39.2f);
 		Assert.True(intro.explode.activeSelf && intro.mercides1.activeSelf);
 		At(39.4f);
-		Assert.True(intro.mercides2.activeSelf && !intro.mercides1.activeSelf && !cams[6].activeSelf);
+		Assert.True(intro.mercides2.activeSelf && !intro.mercides1.activeSelf && cams[6].activeSelf);
 		At(44.6f);
-		Assert.True(cams[7].activeSelf && !intro.mercides2.activeSelf && !intro.Convey.activeSelf);
+		Assert.True(cams[7].activeSelf && !cams[6].activeSelf && !intro.mercides2.activeSelf && !intro.Convey.activeSelf);
 	}
 
 	[Fact]

@@ -160,10 +160,10 @@ public class PlayerTests : HostTest
 	}
 
 	[Fact]
-	public void APlacedMineFliesAlongXAndBlastsThreeSecondsLater()
+	public void APlacedMineFliesWhereTheCameraLooksAndBlastsThreeSecondsLater()
 	{
 		Camera cam = Obj("Camera").AddComponent<Camera>();
-		cam.transform.rotation = Quaternion.Euler(0, 90, 0);
+		cam.transform.rotation = Quaternion.Euler(0, 180, 0);
 		GameObject mine = Prefab("Mine");
 		GernadeandMineControl control = mine.AddComponent<GernadeandMineControl>();
 		control.gernade = mine.rigidbody;
@@ -179,8 +179,8 @@ public class PlayerTests : HostTest
 		GameObject placed = GameObject.Find("Mine(Clone)");
 		Assert.Equal(new Vector3(1, 0, 0), placed.transform.position);
 		Host.Step(0.02f);
-		Assert.Equal(new Vector3(20, 0, 0), placed.rigidbody.velocity);
-		Assert.Equal(90f, placed.transform.rotation.eulerAngles.y, 2);
+		Assert.Equal(new Vector3(0, 0, -20), placed.rigidbody.velocity);
+		Assert.Equal(180f, placed.transform.rotation.eulerAngles.y, 2);
 		Host.Run(2.9f);
 		Assert.True(placed != null);
 		Host.Run(0.2f);

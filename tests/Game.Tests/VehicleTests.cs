@@ -51,6 +51,9 @@ public class VehicleTests : HostTest
 		z = Z("Missile(Clone)");
 		Host.Run(0.5f);
 		Assert.Equal(z + 15, Z("Missile(Clone)"), 0);
+		t.GunManDown();
+		Host.Run(3.1f);
+		Assert.True(t.Mflag && !t.Bflag);
 		for (int i = 0; i < 4; i++) t.DestroyTank();
 		Assert.Equal(0.6f, t.LifeBar.transform.localScale.x, 3);
 		Assert.True(!t.LifeBar.activeSelf && t.Fire.activeSelf && !t.Mflag && tank.rigidbody.mass == 1000);
