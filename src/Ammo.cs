@@ -13,7 +13,7 @@ private vp_Inventory m_Inventory = null;
 void Awake ()
 {
 	// The inventory must be on this same object; without it, Update does nothing.
-	this.m_Inventory = ((Component)base.transform).GetComponent<vp_Inventory>();
+	this.m_Inventory = transform.GetComponent<vp_Inventory>();
 }
 
 
@@ -28,40 +28,40 @@ void Update()
 		return;
 	}
 
-	foreach (vp_UnitBankInstance current in this.m_Inventory.UnitBankInstances)
+	foreach (vp_UnitBankInstance bank in this.m_Inventory.UnitBankInstances)
 	{
-		if (current == null)
+		if (bank == null)
 		{
 			continue;
 		}
 		// Ends up holding the display name of the last non-null unit bank.
-		this.WeaponName = current.Type.DisplayName;
+		this.WeaponName = bank.Type.DisplayName;
 	}
-	foreach (vp_ItemInstance current2 in this.m_Inventory.ItemInstances)
+	foreach (vp_ItemInstance item in this.m_Inventory.ItemInstances)
 	{
-		if (current2 == null)
+		if (item == null)
 		{
 			continue;
 		}
 	}
-	foreach (vp_UnitBankInstance current3 in this.m_Inventory.UnitBankInstances)
+	foreach (vp_UnitBankInstance bank in this.m_Inventory.UnitBankInstances)
 	{
-		if (current3 == null)
+		if (bank == null)
 		{
 			continue;
 		}
 		// Counts are matched by exact display name and kept as strings.
-		if (current3.UnitType.DisplayName == "bullet")
+		if (bank.UnitType.DisplayName == "bullet")
 		{
-			this.guns_bullets = this.m_Inventory.GetItemCount(current3.UnitType).ToString();
+			this.guns_bullets = this.m_Inventory.GetItemCount(bank.UnitType).ToString();
 		}
-		if (current3.UnitType.DisplayName == "Mine")
+		if (bank.UnitType.DisplayName == "Mine")
 		{
-			this.mines = this.m_Inventory.GetItemCount(current3.UnitType).ToString();
+			this.mines = this.m_Inventory.GetItemCount(bank.UnitType).ToString();
 		}
-		if (current3.UnitType.DisplayName == "machinegun bullet")
+		if (bank.UnitType.DisplayName == "machinegun bullet")
 		{
-			this.machinegun_bullets = this.m_Inventory.GetItemCount(current3.UnitType).ToString();
+			this.machinegun_bullets = this.m_Inventory.GetItemCount(bank.UnitType).ToString();
 		
 		}
 		// Latches once: with 25 bullets, g_b becomes 19 and stays there even as the count drops.
