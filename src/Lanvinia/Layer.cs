@@ -20,8 +20,7 @@ namespace Lanvinia {
 		
 		public Transition CreateDefaultTransition(State source) {
 			// The default is a 0.1 crossfade with no fixed destination.
-			Transition t = new CrossfadeTransition(source, null, 0.1f);
-			return t;
+			return new CrossfadeTransition(source, null, 0.1f);
 		}
 		
 		public void Init()

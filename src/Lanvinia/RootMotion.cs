@@ -132,14 +132,12 @@ public class RootMotionSetup
 	public Vector3 GetPelvisPosition()
 	{
 		// This is the local position relative to the pelvis's parent, not world space.
-		Vector3 sd = pelvis.localPosition;
-		return sd; 
+		return pelvis.localPosition;
 	}
 		
 	public Vector3 GetPelvisRotation()
 	{
-		Vector3 sd = pelvis.localEulerAngles;    
-		return sd; 
+		return pelvis.localEulerAngles;
 	}
 	
 	
