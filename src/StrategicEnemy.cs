@@ -1,13 +1,12 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 public class StrategicEnemy : MonoBehaviour {
 	
 	public GameObject[] cover;
 	public GameObject Player;
 	
-	private GameObject coverflag;
+	private GameObject takenCover;
 	private Transform destination;	
 	private float Distance;
 	private float NearDistance;
@@ -21,9 +20,7 @@ public class StrategicEnemy : MonoBehaviour {
 	bool changeSizeOfCover = true;
 	private int IndexOfPresentCoverCheck = 5;
 	private int checkTimes = 2;
-	private string name;
-	
-	static Dictionary<string,int> dh;
+	private string takenCoverName;
 	
 	// Use this for initialization
 	void Start () {
@@ -149,37 +146,37 @@ public class StrategicEnemy : MonoBehaviour {
 			
 		switch (destination.gameObject.name){
 		case "point0":
-			if(coverflag != null){
-				coverflag.gameObject.name = name;
+			if(takenCover != null){
+				takenCover.gameObject.name = takenCoverName;
 				
 				}
-			name = "point0";
+			takenCoverName = "point0";
 			destination.gameObject.name = "taken";
-			coverflag = destination.gameObject;
+			takenCover = destination.gameObject;
 			arrayindex =0;
 			cover = new GameObject[2];
 			break;
 			
 		case "point1":
-			if(coverflag != null){
-				coverflag.gameObject.name = name;
+			if(takenCover != null){
+				takenCover.gameObject.name = takenCoverName;
 				
 				}
-			name = "point1";
+			takenCoverName = "point1";
 			destination.gameObject.name = "taken";
-			coverflag = destination.gameObject;	
+			takenCover = destination.gameObject;	
 			arrayindex =0;
 			cover = new GameObject[2];
 			break;	
 			
 		case "point2":
-			if(coverflag != null){
-				coverflag.gameObject.name = name;
+			if(takenCover != null){
+				takenCover.gameObject.name = takenCoverName;
 				
 				}
-			name = "point2";
+			takenCoverName = "point2";
 			destination.gameObject.name = "taken";
-			coverflag = destination.gameObject;	
+			takenCover = destination.gameObject;	
 			arrayindex =0;
 			cover = new GameObject[2];
 			break;	

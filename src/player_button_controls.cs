@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Draws the touch HUD with OnGUI. All rects are in a 1280x800 design space that is scaled to the
@@ -127,9 +126,6 @@ public class player_button_controls : MonoBehaviour {
 	
 	private int mn_b;
 	private int mn_c;
-	
-	
-	private static Dictionary<string, int> di;
 	
 	
 	void Start () {
