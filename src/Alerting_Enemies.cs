@@ -3,14 +3,14 @@ using UnityEngine;
 public class Alerting_Enemies : MonoBehaviour {
 
 
-private GameObject[] Enemies,NoOfEnemies;
+private GameObject[] Enemies,TaggedEnemies;
 	// Use this for initialization
 	void Start () {
-	NoOfEnemies = GameObject.FindGameObjectsWithTag("Enemy");
+	TaggedEnemies = GameObject.FindGameObjectsWithTag("Enemy");
 	// One slot for each tagged enemy.
-	Enemies = new GameObject[NoOfEnemies.Length];
+	Enemies = new GameObject[TaggedEnemies.Length];
 
-	for (int i = 0; i < Enemies.Length; i++) {Enemies[i] = NoOfEnemies[i];
+	for (int i = 0; i < Enemies.Length; i++) {Enemies[i] = TaggedEnemies[i];
 
 	}
 	}

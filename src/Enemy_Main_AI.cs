@@ -117,11 +117,11 @@ public class Enemy_Main_AI : MonoBehaviour {
 		/// </summary>
 		public void EnemyAlert()
 	{
-		GameObject[] Enemy= GameObject.FindGameObjectsWithTag("Enemy");
-		foreach(GameObject Enemylist in Enemy)
+		GameObject[] Enemies= GameObject.FindGameObjectsWithTag("Enemy");
+		foreach(GameObject enemy in Enemies)
 		{
 			print("hi");
-			Enemylist.GetComponent<AggressiveEnemy>().enabled=true;
+			enemy.GetComponent<AggressiveEnemy>().enabled=true;
 		}
 		Alert=true;
 	}

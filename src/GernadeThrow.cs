@@ -10,10 +10,10 @@ public class GernadeThrow : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		foreach(GameObject Enemy in GameObject.FindGameObjectsWithTag("Enemy"))
+		foreach(GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy"))
 		{
-			if(Enemy.collider != null && Vector3.Distance(Enemy.transform.position,transform.position) <= radius)
-				Enemy.GetComponent<EnemyLife>().DestroyEnemy();
+			if(enemy.collider != null && Vector3.Distance(enemy.transform.position,transform.position) <= radius)
+				enemy.GetComponent<EnemyLife>().DestroyEnemy();
 		}
 		Destroy(gameObject);
 	}
